@@ -76,7 +76,7 @@ namespace RoR2
     public class DamageInfo
     {
         public GameObject attacker;
-        public float procCoefficient = 1f;
+        public float procCoefficient;
     }
 
     public static class Util
