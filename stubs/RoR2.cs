@@ -77,12 +77,23 @@ namespace RoR2
     {
         public GameObject attacker;
         public float procCoefficient;
+        public bool rejected;
     }
 
     public static class Util
     {
-        // Succeeds with chance percentChance out of maxPercent.
-        public static bool CheckRoll(float percentChance, float maxPercent) => UnityEngine.Random.value * maxPercent < percentChance;
+        // Succeeds with chance percentChance out of 100; each point of luck rolls once more.
+        public static bool CheckRoll(float percentChance, float luck = 0f)
+        {
+            for (int i = 0; i <= luck; i++)
+            {
+                if (UnityEngine.Random.value * 100f < percentChance)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }
 

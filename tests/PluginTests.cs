@@ -76,6 +76,7 @@ public class PluginTests
     {
         NetworkServer.active = true;
         Assert.Equal(3, Hit(Attacker(3), 1f));
+        Assert.InRange(Hit(Attacker(1000), 0.5f), 400, 600);
     }
 
     [Theory]

@@ -53,7 +53,7 @@ namespace VoidScorpion
 
                 // Only the server rolls and adds the debuff, so each hit is counted once;
                 // attackers without a CharacterBody are skipped.
-                if (NetworkServer.active && damageInfo.attacker && damageInfo.attacker.GetComponent<CharacterBody>())
+                if (NetworkServer.active && !damageInfo.rejected && damageInfo.attacker && damageInfo.attacker.GetComponent<CharacterBody>())
                 {
                     CharacterBody attackerBody = damageInfo.attacker.GetComponent<CharacterBody>();
                     CharacterBody enemyBody = self.GetComponent<CharacterBody>();
@@ -71,7 +71,7 @@ namespace VoidScorpion
                             {
                                 // The chance is 100 times the proc coefficient, so a coefficient
                                 // of 1 or more always succeeds.
-                                if (Util.CheckRoll(100 * damageInfo.procCoefficient, 100))
+                                if (Util.CheckRoll(100 * damageInfo.procCoefficient))
                                 {
                                     self.body.AddBuff(DLC1Content.Buffs.PermanentDebuff);
                                 }
