@@ -56,7 +56,6 @@ namespace VoidScorpion
                 if (NetworkServer.active && !damageInfo.rejected && damageInfo.attacker && damageInfo.attacker.GetComponent<CharacterBody>())
                 {
                     CharacterBody attackerBody = damageInfo.attacker.GetComponent<CharacterBody>();
-                    CharacterBody enemyBody = self.GetComponent<CharacterBody>();
 
                     // A proc coefficient of zero means the hit cannot trigger items, so no rolls
                     // are made.
